@@ -52,9 +52,8 @@ namespace Subassembly
             }
             else
             {
-                // The proxy dll exists but the template is missing, so this returns before
-                // InitializeMethods and every static field stays null.
-                return;
+                // The proxy dll exists but the template is missing, so the existing proxy is
+                // loaded as it is.
             }
 
             if (needUpdate)
