@@ -97,7 +97,7 @@ namespace Subassembly
                 var subassemblyProxyAssembly = System.Reflection.Assembly.LoadFrom(dllFile);
 
                 // Passing true makes a missing type throw, which lands in the catch below and
-                // leaves the fields null.
+                // is thrown on to the caller.
                 var subassemblyProxyType = subassemblyProxyAssembly.GetType("Autodesk.SubassemblyComposer.CivilRuntime.RStO12_Tafel_1_Zeile_4_V2020_1", true);
 
                 _DrawMethod = subassemblyProxyType.GetMethod("Draw");
@@ -111,7 +111,7 @@ namespace Subassembly
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
 
