@@ -1,4 +1,3 @@
-#pragma warning disable CS0649
 using System;
 using System.Reflection;
 using System.IO;
