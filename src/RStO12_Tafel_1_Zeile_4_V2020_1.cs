@@ -64,16 +64,12 @@ namespace Subassembly
                 proxyTemplateString = proxyTemplateString.Replace("%XamlFileName_Proxy%", "3683cc6201574113a544417099f5ebbc");
                 proxyTemplateString = proxyTemplateString.Replace("%Version_Proxy%", "13.0.1361.0");
 
-                string dllLoadFrom1 = "System.Windows.Forms.dll";
-                string dllLoadFrom2 = "Microsoft.CSharp.dll";
-                string dllLoadFrom3 = "System.dll";
-
                 string[] outDlls = new string[]
                 {
-            dllLoadFrom1,
-            dllLoadFrom2,
-            dllLoadFrom3,
-            };
+                    "System.Windows.Forms.dll",
+                    "Microsoft.CSharp.dll",
+                    "System.dll",
+                };
 
                 // If there is an existing proxy dll with older version but able to be loaded, delete the dll
                 if (File.Exists(proxyDll))
