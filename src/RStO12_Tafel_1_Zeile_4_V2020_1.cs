@@ -64,7 +64,7 @@ namespace Subassembly
                 proxyTemplateString = proxyTemplateString.Replace("%XamlFileName_Proxy%", "3683cc6201574113a544417099f5ebbc");
                 proxyTemplateString = proxyTemplateString.Replace("%Version_Proxy%", "13.0.1361.0");
 
-                string[] outDlls = new string[]
+                string[] referencedAssemblies = new string[]
                 {
                     "System.Windows.Forms.dll",
                     "Microsoft.CSharp.dll",
@@ -78,7 +78,7 @@ namespace Subassembly
                     File.Delete(proxyDll);
                 }
 
-                CompileCodes(proxyTemplateString, outDlls, proxyDll);
+                CompileCodes(proxyTemplateString, referencedAssemblies, proxyDll);
             }
 
             //Using LoadFrom method to avoid LoadContext error
